@@ -90,7 +90,7 @@ public class CardManager : MonoBehaviour
                 // Used cards go at random positions at or after the leftover unused cards, so
                 // leftovers are still dealt first. With 2 unused and 3 used, every used card lands
                 // at index 2 or later.
-                m_UnusedCards.Insert(Random.Range(minRange, m_UnusedCards.Count), texture);
+                m_UnusedCards.Insert(Random.Range(minRange, m_UnusedCards.Count + 1), texture);
             }
             m_UsedCards.Clear();
         }
@@ -123,9 +123,9 @@ public class CardManager : MonoBehaviour
 
         foreach (Texture2D texture in m_Cards)
         {
-            // Each card goes at a random index among those already placed, which shuffles the full
-            // deck.
-            m_UnusedCards.Insert(Random.Range(0, m_UnusedCards.Count), texture);
+            // Each card goes at a random index from the front to the end of those already placed,
+            // which shuffles the full deck.
+            m_UnusedCards.Insert(Random.Range(0, m_UnusedCards.Count + 1), texture);
         }
     }
 

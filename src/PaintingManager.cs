@@ -109,7 +109,7 @@ public class PaintingManager : MonoBehaviour
 				// Recycled names go only at or after startIndex, so the still-unused ones stay in
 				// front and are drawn before any shown painting comes back; the recycled ones are
 				// shuffled among themselves.
-				m_UnusedPaintings.Insert(UnityEngine.Random.Range(startIndex, m_UnusedPaintings.Count), paintingName);
+				m_UnusedPaintings.Insert(UnityEngine.Random.Range(startIndex, m_UnusedPaintings.Count + 1), paintingName);
 			}
 			
 			m_UsedPaintings.Clear();
@@ -159,7 +159,7 @@ public class PaintingManager : MonoBehaviour
 		
 		foreach (string paintingName in m_Paintings)
 		{
-			m_UnusedPaintings.Insert(UnityEngine.Random.Range(0, m_UnusedPaintings.Count), paintingName);
+			m_UnusedPaintings.Insert(UnityEngine.Random.Range(0, m_UnusedPaintings.Count + 1), paintingName);
 		}
     }
 

@@ -75,5 +75,24 @@ public class CardManagerTests : ResourcesFolder
         Assert.Equal(2, manager.GetCards(3).Count);
     }
 
+    [Fact]
+    public void ResetAndRecycling_CanDealEitherCardFirst()
+    {
+        CardManager manager = CreateManager(2);
+        HashSet<string> firstAfterReset = new HashSet<string>();
+        HashSet<bool> recycledInSameOrder = new HashSet<bool>();
+
+        for (int i = 0; i < 50; i++)
+        {
+            manager.Reset();
+            List<string> hand = Names(manager.GetCards(2));
+            firstAfterReset.Add(hand[0]);
+            recycledInSameOrder.Add(Names(manager.GetCards(2))[0] == hand[0]);
+        }
+
+        Assert.Equal(2, firstAfterReset.Count);
+        Assert.Equal(2, recycledInSameOrder.Count);
+    }
+
     #endregion
 }

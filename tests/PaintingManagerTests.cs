@@ -46,5 +46,26 @@ public class PaintingManagerTests : ResourcesFolder
         Assert.Equal(new Vector2(512, 512), manager.GetResolution(painting));
     }
 
+    [Fact]
+    public void ResetAndRecycling_CanShowEitherPaintingFirst()
+    {
+        Write("Textures/Common/Paintings/Harbour.png");
+        Write("Textures/Common/Paintings/Credits/Harbour_800x600.txt", "Jan Visser");
+        PaintingManager manager = CreateManager();
+        HashSet<string> firstAfterReset = new HashSet<string>();
+        HashSet<bool> recycledInSameOrder = new HashSet<bool>();
+
+        for (int i = 0; i < 50; i++)
+        {
+            manager.Reset();
+            List<Texture2D> shown = manager.GetPaintings(2);
+            firstAfterReset.Add(shown[0].name);
+            recycledInSameOrder.Add(manager.GetPaintings(2)[0].name == shown[0].name);
+        }
+
+        Assert.Equal(2, firstAfterReset.Count);
+        Assert.Equal(2, recycledInSameOrder.Count);
+    }
+
     #endregion
 }
