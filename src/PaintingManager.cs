@@ -195,19 +195,19 @@ public class PaintingManager : MonoBehaviour
 	
 	private void LoadPaintingAuthors()
 	{
-		TextAsset[] mapSheetInfos = Resources.LoadAll<TextAsset>(PAINTING_AUTHOR_FOLDER);
+		TextAsset[] creditFiles = Resources.LoadAll<TextAsset>(PAINTING_AUTHOR_FOLDER);
 		
-		foreach (TextAsset mapSheetInfo in mapSheetInfos)
+		foreach (TextAsset creditFile in creditFiles)
 		{
 			// Credit files are named "name_WxH": "Sunset_640x480" gives "Sunset" and (640, 480).
 			// The last underscore is used, so names may contain underscores. Files without this
 			// pattern are skipped.
-			int firstUnderscorePosition = mapSheetInfo.name.LastIndexOf('_');
+			int firstUnderscorePosition = creditFile.name.LastIndexOf('_');
 			
 			if (firstUnderscorePosition > 0)
 			{
-				string fileName = mapSheetInfo.name.Substring(0, firstUnderscorePosition);
-				string resolution = mapSheetInfo.name.Substring(firstUnderscorePosition + 1, mapSheetInfo.name.Length - firstUnderscorePosition - 1);
+				string fileName = creditFile.name.Substring(0, firstUnderscorePosition);
+				string resolution = creditFile.name.Substring(firstUnderscorePosition + 1, creditFile.name.Length - firstUnderscorePosition - 1);
 				
 				string[] resolutionValues = resolution.Split(new char[] { 'x' });
 				
@@ -217,7 +217,7 @@ public class PaintingManager : MonoBehaviour
 				if (resolutionValues.Length == 2 && int.TryParse(resolutionValues[0], out width) && int.TryParse(resolutionValues[1], out height))
 				{
 					// Add throws if two credit files give the same name.
-					m_AuthorByPaintingName.Add(fileName, mapSheetInfo.text);
+					m_AuthorByPaintingName.Add(fileName, creditFile.text);
 					m_ResolutionByPaintingName.Add(fileName, new Vector2(width, height));
 				}
 			}
