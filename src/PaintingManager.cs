@@ -202,12 +202,12 @@ public class PaintingManager : MonoBehaviour
 			// Credit files are named "name_WxH": "Sunset_640x480" gives "Sunset" and (640, 480).
 			// The last underscore is used, so names may contain underscores. Files without this
 			// pattern are skipped.
-			int firstUnderscorePosition = creditFile.name.LastIndexOf('_');
+			int lastUnderscorePosition = creditFile.name.LastIndexOf('_');
 			
-			if (firstUnderscorePosition > 0)
+			if (lastUnderscorePosition > 0)
 			{
-				string fileName = creditFile.name.Substring(0, firstUnderscorePosition);
-				string resolution = creditFile.name.Substring(firstUnderscorePosition + 1, creditFile.name.Length - firstUnderscorePosition - 1);
+				string fileName = creditFile.name.Substring(0, lastUnderscorePosition);
+				string resolution = creditFile.name.Substring(lastUnderscorePosition + 1, creditFile.name.Length - lastUnderscorePosition - 1);
 				
 				string[] resolutionValues = resolution.Split(new char[] { 'x' });
 				
